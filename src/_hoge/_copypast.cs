@@ -1,0 +1,22 @@
+using UnityEngine;
+
+namespace _hoge
+{
+	/// <summary>
+	/// Holds no behaviour; both Unity callbacks are empty.
+	/// </summary>
+	public class _copypast : MonoBehaviour
+	{
+		// Use this for initialization
+		void Start ()
+		{
+		
+		}
+		
+		// Update is called once per frame
+		void Update ()
+		{
+		
+		}
+	}
+}
