@@ -62,6 +62,7 @@ public class iTweenMover : MonoBehaviour
 		if(_isComplateHide){
 			gameObject.SetActiveSoft(false);
 		}
+		if(_action != null){ _action(); }
 	}
 
 	private void Awake ()

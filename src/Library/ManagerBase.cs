@@ -47,12 +47,13 @@ public class ManagerBase : MonoBehaviour {
 	//--------------------------------------------
 	void SheneFadeMove(string name)
 	{
-		// Only the first call on this instance loads a scene, since isMoving is never set back to
-		// false here.
+		// Only the first call on this instance moves, since isMoving is never set back to false
+		// here. The screen fades out and FadeMover loads the scene once the fade is done.
 		if(isMoving == true)return;
 
 		isMoving = true;
-		Application.LoadLevel(name);
+		_fader.fade(fadeSec, new Color(0.0f, 0.0f, 0.0f, 0.0f), new Color(0.0f, 0.0f, 0.0f, 1.0f));
+		StartCoroutine(FadeMover(name));
 	}
 	
 	//--------------------------------------------

@@ -21,7 +21,8 @@ namespace SheneGame
 			_man = Manager.GetManager();
 			
 			_man.menuMan.SetStyle(MenuManager.Style.none);
-			// Stage music must already be selected through MusicManager.SetStageNo.
+			// Selects the current stage's music before playing it.
+			_man.musicMan.SetStageNo(_man.GetStageNo());
 			_man.musicMan.PlayStage();
 			_man.SeqChange(Manager.SeqType.StageCreate);
 
