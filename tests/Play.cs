@@ -1,4 +1,5 @@
 // Test helpers: start the example's scenes on the stand-in engine as a fresh run, click by name, read what a user sees.
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -23,11 +24,15 @@ namespace Tests {
 		/// <summary>
 		/// A new run of the program: the engine and the GlobalManager made anew, the save files kept or not.
 		/// Loads the scene and runs one frame, so every Start has run. area and stage are handed on as the
-		/// stage select would.
+		/// stage select would; language and platform, when given, are the system's.
 		/// </summary>
-		public static void Start(string scene, bool keepFiles = false, int area = 0, int stage = 0) {
+		public static void Start(string scene, bool keepFiles = false, int area = 0, int stage = 0,
+				SystemLanguage? language = null, RuntimePlatform? platform = null) {
 			EngineHost.Reset();
+			if (language != null) EngineHost.Language = language.Value;
+			if (platform != null) EngineHost.Platform = platform.Value;
 			typeof(Singleton<GlobalManager>).GetField("sInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			typeof(GameFeatManager).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			iTweenPath.paths.Clear();
 			if (!keepFiles) {
 				foreach (string file in Directory.GetFiles(DataPath)) File.Delete(file);
@@ -39,6 +44,19 @@ namespace Tests {
 			EngineHost.Step(1);
 		}
 
+		/// <summary>
+		/// A fresh run from save files holding only these clears and medals (area, stage), one frame on
+		/// (buttons made in a Start start the frame after).
+		/// </summary>
+		public static void StartWith(string scene, (int, int)[] clears, (int, int)[] medals) {
+			Start(scene);
+			foreach (var (a, s) in clears) Global.Clear(a, s);
+			foreach (var (a, s) in medals) Global.MedalGet(a, s);
+			Global.SaveGameFile();
+			Start(scene, keepFiles: true);
+			EngineHost.Step(1);
+		}
+
 		public static GlobalManager Global { get { return Singleton<GlobalManager>.GetInstance(); } }
 
 		/// <summary>The newest live scene object of that name.</summary>
@@ -46,6 +64,16 @@ namespace Tests {
 			GameObject go = EngineHost.SceneObjects().LastOrDefault(g => g.name == name);
 			Assert.True(go != null, "no object " + name);
 			return go;
+		}
+
+		/// <summary>Every live scene object of that name, in creation order.</summary>
+		public static List<GameObject> All(string name) {
+			return EngineHost.SceneObjects().Where(g => g.name == name).ToList();
+		}
+
+		/// <summary>The object of that name under go (itself included), active or not.</summary>
+		public static GameObject Child(GameObject go, string name) {
+			return go.GetComponentsInChildren<Transform>(true).First(t => t.name == name).gameObject;
 		}
 
 		/// <summary>Clicks as the user does (it must be clickable), then runs two seconds.</summary>
