@@ -15,6 +15,7 @@ public class iTween : MonoBehaviour {
 
 	Vector3[] _points;		// the route: where the object was, then each point
 	bool _xOnly;			// only the x of the position is moved
+	float _length;			// of the route
 	float _speed;			// units per second
 	string _oncomplete;
 	LoopType _loopType;
@@ -53,6 +54,7 @@ public class iTween : MonoBehaviour {
 		iTween tween = target.AddComponent<iTween>();
 		tween._points = points.ToArray();
 		tween._xOnly = xOnly;
+		tween._length = length;
 		tween._speed = speed;
 		tween._oncomplete = args["oncomplete"] as string;
 		tween._loopType = loopType;
@@ -69,12 +71,6 @@ public class iTween : MonoBehaviour {
 		_done = true;
 		_tweens.Remove(this);
 		if (this != null) Destroy(this);
-	}
-
-	float Length() {
-		float length = 0;
-		for (int i = 1; i < _points.Length; i++) length += Vector3.Distance(_points[i - 1], _points[i]);
-		return length;
 	}
 
 	// The point at a distance along the route.
@@ -99,11 +95,10 @@ public class iTween : MonoBehaviour {
 
 	void Update() {
 		if (_done || _points == null) return;
-		float length = Length();
 		_travelled += _speed * Time.deltaTime;
-		bool end = _travelled >= length - 1e-4f;
-		if (end) _travelled = length;
-		Place(At(_backward ? length - _travelled : _travelled));
+		bool end = _travelled >= _length - 1e-4f;
+		if (end) _travelled = _length;
+		Place(At(_backward ? _length - _travelled : _travelled));
 		if (!end) return;
 
 		_travelled = 0;
