@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Reflection;
+using Example;
 using UnityEngine;
 using Xunit;
 
@@ -78,15 +80,20 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void CreateButtonOpensAreasByTwoClearsPlacesButtonsAndSignsClears() {
-			Play.StartWith("StageSelect", new[] { (0, 0), (0, 5), (1, 1) }, None);
-			Play.Find("_Manager").GetComponent<SheneStageSelect.MenuManager>().CreateButton();
+		public void CreateButtonOpensAreasByTwoClearsPlacesNumberedButtonsAndSignsClears() {
+			Play.StartWith("StageSelect", new[] { (0, 0), (0, 2), (0, 3), (1, 0) }, None);
+			var menu = Play.Find("_Manager").GetComponent<SheneStageSelect.MenuManager>();
+			var prefab = ((SheneStageSelect.BtnStage[])typeof(SheneStageSelect.MenuManager)
+				.GetField("_buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(menu))[0];
+			menu.Set("_buttons", Enumerable.Repeat(prefab, 4).ToArray()).CreateButton();
 			Assert.Equal("True True False", string.Join(" ", new[] { "Header1", "Header2", "Header3" }.Select(h => Play.Find(h).activeSelf)));
 			var made = Play.All("BtnStage(Clone)").Skip(8).ToList();
-			Assert.Equal("(20.0, -1.0, 0.0) (20.0, -7.0, 0.0)", string.Join(" ", made.Select(b => b.transform.position)));
-			GameObject sign = Assert.Single(Play.All("ClearSign(Clone)"));
-			Assert.Equal(made[0].transform, sign.transform.parent);
-			Assert.Equal(new Vector3(20, -0.5f, 0), sign.transform.position);
+			Assert.Equal("20,-1 22,-1 24,-1 26,-1 20,-7 22,-7 24,-7 26,-7", string.Join(" ", made.Select(b => b.transform.position.x + "," + b.transform.position.y)));
+			Assert.Equal("1 2 3 4 1 2 3 4", string.Join(" ", made.Select(b => Play.Child(b, "Number").GetComponent<TextMesh>().text)));
+			Assert.Equal("True False True True True False False False", string.Join(" ", made.Select(b => Shown(b, "ClearStar"))));
+			var signs = Play.All("ClearSign(Clone)");
+			Assert.Equal("0 2 3 4", string.Join(" ", signs.Select(s => made.IndexOf(s.transform.parent.gameObject))));
+			Assert.Equal(new Vector3(20, -0.5f, 0), signs[0].transform.position);
 		}
 	}
 }

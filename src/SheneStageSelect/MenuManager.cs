@@ -52,6 +52,7 @@ namespace SheneStageSelect
 					
 					var nicho = Instantiate(obj) as BtnStage;
 					nicho.SetAreaNo(i);
+					nicho.SetStageNo(j);
 					
 					// Example: header at x 10, offset 1, margin 2 puts the fourth button (j=3) at
 					// x 17.
