@@ -158,6 +158,16 @@ namespace Tests {
 			Play.Click("Crate");
 			Assert.True(Shown("Whistle"));
 			Assert.Equal("", Held());
+			// A pickup with no receiver leaves the room once taken.
+			GameObject pin = null;
+			EngineHost.Build(() => {
+				pin = Make.Button("Pin", null, 25, 3);
+				pin.AddComponent<SheneGame.Item>().types = ItemManager.ItemTypes.hashigo;
+			});
+			EngineHost.Step(1);
+			Play.Click(pin);
+			Assert.False(EngineHost.Click(pin));
+			Assert.Equal("ladder@0", Held());
 		}
 
 		[Fact]
@@ -251,6 +261,8 @@ namespace Tests {
 			Walk("Clock", "ClockCabinet");
 			Assert.Equal(90, Play.Find("Clock").transform.eulerAngles.z);
 			Assert.Equal("", Held());
+			// The engine may keep a whole angle just below it: 179.99998 opens a key set to 180.
+			Play.Find("Clock").transform.eulerAngles = new Vector3(0, 0, 89.99998f);
 			Walk("Clock", "ClockCabinet");
 			Assert.Equal("green key@0", Held());
 			// KeyEnables: the poster shows its text only with the lamp on (MultiChanger, EnableSetter).

@@ -67,6 +67,11 @@ namespace Tests {
 				string.Join(" ", stages.Select(b => b.transform.position)));
 			Play.Click(stages[5]);
 			Assert.Equal(new Vector3(19, -1, 0), stages[5].transform.position);
+			// Under a parent off the origin, the button comes back where it was placed.
+			stages[6].transform.parent = Play.Find("StageButtons").transform;
+			stages[6].GetComponent<SheneStageSelect.BtnStage>().SetNewPosition2D(new Vector2(21, -1));
+			Play.Click(stages[6]);
+			Assert.Equal(new Vector3(21, -1, 0), stages[6].transform.position);
 		}
 
 		[Fact]

@@ -50,6 +50,13 @@ namespace Tests {
 			Play.Click(stages[2]);
 			Assert.Equal("2 - 3", Play.Text("StageNo"));
 			Assert.True(Play.Find("MedalGot").activeInHierarchy);
+			// After Back and another area, the same slot shows its stage first.
+			Play.Click("BtnBack");
+			Play.Click(Play.All("BtnArea(Clone)")[0]);
+			Play.Click(stages[2]);
+			Assert.Equal("1 - 3", Play.Text("StageNo"));
+			Play.Click("BtnBack");
+			Play.Click(Play.All("BtnArea(Clone)")[1]);
 			Play.Click(stages[1]);
 			Assert.Equal("2 - 2", Play.Text("StageNo"));
 			Assert.False(Play.Find("MedalGot").activeInHierarchy);

@@ -25,11 +25,11 @@ namespace LibGame {
 		{
 			int angle = int.MinValue;
 			switch (_angleType) {
-				// eulerAngles run 0 to 360 and the cast truncates, so 89.99 reads as 89.
+				// eulerAngles run 0 to 360 and are rounded, so 89.99 reads as 90 and 359.99 as 0.
 				// _checkAngle must use that range, for example 270 rather than -90.
-				case angleType.x: angle = (int)_target.transform.eulerAngles.x; break;
-				case angleType.y: angle = (int)_target.transform.eulerAngles.y; break;
-				case angleType.z: angle = (int)_target.transform.eulerAngles.z; break;
+				case angleType.x: angle = Mathf.RoundToInt(_target.transform.eulerAngles.x) % 360; break;
+				case angleType.y: angle = Mathf.RoundToInt(_target.transform.eulerAngles.y) % 360; break;
+				case angleType.z: angle = Mathf.RoundToInt(_target.transform.eulerAngles.z) % 360; break;
 			}
 			
 			if (_checkAngle == angle) return true;

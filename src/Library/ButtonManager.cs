@@ -33,15 +33,15 @@ namespace Library {
 
 		public void SetNewPosition2D(Vector2 pos)
 		{
-			var newPos = new Vector3(pos.x, pos.y, _defLocalPos.z);
-			_defLocalPos = newPos;
+			var newPos = new Vector3(pos.x, pos.y, transform.position.z);
 			transform.position = newPos;
+			_defLocalPos = transform.localPosition;
 			
 		}
 		public void SetNewPosition(Vector3 pos)
 		{
-			_defLocalPos = pos;
 			transform.position = pos;
+			_defLocalPos = transform.localPosition;
 			
 		}
 

@@ -182,7 +182,7 @@ namespace Library
 		{
 			// _spriteRenderer must be set before SetView, because CalcSize and CreateLine read it.
 			this._spriteRenderer = window.GetSpriteRenderer();			
-			SetView(this.enabled);
+			SetView(isView);
 		}
 		
 		// Update is called once per frame

@@ -17,11 +17,12 @@ namespace SheneGame
     }
 
     /// <summary>
-    /// Hands the inspector-set types to the item manager on each click.
+    /// Hands the inspector-set types to the item manager and takes this item out of the room.
     /// </summary>
     void OnMouseDown()
     {
       _man.itemMan.AddItem(types);
+      Destroy(gameObject);
     }
     
     public ItemManager.ItemTypes types;

@@ -60,6 +60,7 @@ namespace SheneStageSelect
 		}
 		
 		public void SetAreaNo(int no){
+			_preBtnStage = null;
 			foreach(var o in _listBtnStage){
 				o.SetAreaNo(no);
 			}

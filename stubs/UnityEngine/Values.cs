@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: vectors, colours and bounds.
+// Part of the stand-in for the Unity engine: vectors, colours, bounds and rounding.
 using System;
 using System.Globalization;
 
@@ -65,5 +65,9 @@ namespace UnityEngine {
 		public Vector3 center, size;
 
 		public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+	}
+
+	public static class Mathf {
+		public static int RoundToInt(float f) { return (int)Math.Round(f); }
 	}
 }
