@@ -81,7 +81,7 @@ namespace LibGame {
 		{
 			foreach(var obj in objects) {
 				if (obj == null) continue;
-				obj.SetActive(false);
+				obj.SetActive(val);
 			}			
 		}
 

@@ -46,13 +46,13 @@ namespace Library
 		{
 			// 1つ分のスプライトのサイズ
 			SpriteRenderer rend = _spriteRenderer;
-			Vector2 _spriteSize = new Vector2(
+			Vector2 spriteSize = new Vector2(
 				rend.GetWidth(),
 				rend.GetHeight()
 				);
 			// 全大きさに直す
-			_worldWidth = _spriteSize.x * width;
-			_worldHeight = _spriteSize.y * height;
+			_worldWidth = spriteSize.x * width;
+			_worldHeight = spriteSize.y * height;
 		}
 		// コライダーを外側に生成します
 		void AddCollider()

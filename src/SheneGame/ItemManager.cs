@@ -95,26 +95,26 @@ namespace SheneGame
 			_itemTypes.Add(item);
 			
 			// 生成
-			Item _item = (Item)Instantiate(prefabItems[(int)item]);
+			Item newItem = (Item)Instantiate(prefabItems[(int)item]);
 			// 親、場所調整
-			_item.transform.parent = _liner._linerBase.gameObject.transform;
+			newItem.transform.parent = _liner._linerBase.gameObject.transform;
 			// The item is parented under the liner base, and its final position is then set by
 			// ItemView.
-			_item.transform.localPosition = Vector3.zero;
+			newItem.transform.localPosition = Vector3.zero;
 			
 			// タッチレイヤーオブジェクトを生成
-			BtnSelectItem _layer = (BtnSelectItem)Instantiate(_backFrame);
+			BtnSelectItem layer = (BtnSelectItem)Instantiate(_backFrame);
 			// The touch layer is a child of the item pushed 1 back in z, so it goes with the item
 			// and is destroyed with it.
-			_layer.transform.parent = _item.transform;
-			_layer.transform.localPosition = Vector3.zero;
+			layer.transform.parent = newItem.transform;
+			layer.transform.localPosition = Vector3.zero;
 			// 奥に置く
-			_layer.transform.AddPosZ(1);
+			layer.transform.AddPosZ(1);
 			// 渡す種類
-			_layer._types = item;
+			layer._types = item;
 			
 			// 追加
-			_getItems.Add(_item);
+			_getItems.Add(newItem);
 			
 			// サウンド
 			PlaySE(_itemGetSE);

@@ -21,10 +21,10 @@ namespace SheneStageSelect
 		/// game scene can read them.
 		/// </summary>
 		public void MoveGame(int areaNo, int stageNo){
-			var se = globalMan.localData;
+			var data = globalMan.localData;
 			
-			se.SetAreaNo(areaNo);
-			se.SetStageNo(stageNo);
+			data.SetAreaNo(areaNo);
+			data.SetStageNo(stageNo);
 			
 			// Music fades before the scene move begins.
 			FadeStopMusic();

@@ -50,18 +50,18 @@ namespace SheneStageSelect
 
 					BtnStage obj = _buttons[j];
 					
-					var nicho = Instantiate(obj) as BtnStage;
-					nicho.SetAreaNo(i);
-					nicho.SetStageNo(j);
+					var btn = Instantiate(obj) as BtnStage;
+					btn.SetAreaNo(i);
+					btn.SetStageNo(j);
 					
 					// Example: header at x 10, offset 1, margin 2 puts the fourth button (j=3) at
 					// x 17.
 					float posX = header.transform.position.x + _offset.x + _margin.x * j;
 					float posY = header.transform.position.y + _offset.y + _margin.y * j;
 					
-					nicho.transform.Set2D(posX, posY);
+					btn.transform.Set2D(posX, posY);
 					
-					AddClearSign(nicho.gameObject, i, j);
+					AddClearSign(btn.gameObject, i, j);
 				}
 			}
 		}
