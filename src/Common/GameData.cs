@@ -42,7 +42,7 @@ namespace Common
 		/// </summary>
 		public void Reset()
 		{
-			int arraySize = 3 * 8;
+			int arraySize = MyConsts.MAX_AREA_NUM * MyConsts.MAX_STAGE_NUM;
 			clearList = new bool[arraySize];
 			medalList = new bool[arraySize];
 			
@@ -77,9 +77,9 @@ namespace Common
 		/// </summary>
 		public void Log() 
 		{	
-			for (int i = 0; i < 3; i++)
+			for (int i = 0; i < MyConsts.MAX_AREA_NUM; i++)
 			{
-				for (int j = 0; j < 8; j++)
+				for (int j = 0; j < MyConsts.MAX_STAGE_NUM; j++)
 				{
 					bool result = IsClear(i, j);
 				}
@@ -116,7 +116,7 @@ namespace Common
 
 			int m = GetMedalNums();
 			int c = GetClearNums();
-			int maxNum = 3 * 8;
+			int maxNum = MyConsts.MAX_AREA_NUM * MyConsts.MAX_STAGE_NUM;
 
 			// Example: 10 clears and 6 medals give (16 * 100) / 48 = 33. Integer division rounds
 			// down, so 100 needs every clear and every medal.
@@ -140,7 +140,7 @@ namespace Common
 		/// </summary>
 		int GetNo(int area, int stage)
 		{
-			int no = area * 8 + stage;
+			int no = area * MyConsts.MAX_STAGE_NUM + stage;
 			return no;
 		}
 	}

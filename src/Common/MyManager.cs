@@ -76,9 +76,9 @@ namespace Common {
 		/// </summary>
 		public void Log() 
 		{	
-			for (int i = 0; i < 3; i++)
+			for (int i = 0; i < MyConsts.MAX_AREA_NUM; i++)
 			{
-				for (int j = 0; j < 8; j++)
+				for (int j = 0; j < MyConsts.MAX_STAGE_NUM; j++)
 				{
 					string result = string.Format("{0}-{1} > Clear:{2} , Medal:{3}"
 												, i, j

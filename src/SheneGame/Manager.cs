@@ -72,8 +72,7 @@ namespace SheneGame
 		/// </summary>
 		public int GetStageNum()
 		{	
-			// The stage count per area is fixed at 8.
-			return 8;
+			return Common.MyConsts.MAX_STAGE_NUM;
 		}
 		/// <summary>
 		/// メダルを取得します

@@ -22,9 +22,9 @@ namespace SheneStageSelect
 		[SerializeField]
 		private SimpleLiner _linerBtnArea;
 		[SerializeField]
-		private int _areaNum = 3;
+		private int _areaNum = Common.MyConsts.MAX_AREA_NUM;
 		[SerializeField]
-		private int _stageNum = 8;
+		private int _stageNum = Common.MyConsts.MAX_STAGE_NUM;
 		
 		[SerializeField]
 		private TextMesh _textMedalNum;
