@@ -59,8 +59,7 @@ namespace Common
 		public bool IsClear(int area, int stage)
 		{
 			int no = GetNo(area, stage);
-			bool result = clearList[no];
-			return result;
+			return clearList[no];
 		}
 
 		/// <summary>
@@ -91,9 +90,7 @@ namespace Common
 		/// </summary>
 		public int GetClearNums()
 		{
-			int n = 0;
-			n = Library.Extentions.GetNums(clearList, true);
-			return n;
+			return Library.Extentions.GetNums(clearList, true);
 		}
 
 		/// <summary>
@@ -101,9 +98,7 @@ namespace Common
 		/// </summary>
 		public int GetMedalNums()
 		{
-			int n = 0;
-			n = Library.Extentions.GetNums(medalList, true);
-			return n;
+			return Library.Extentions.GetNums(medalList, true);
 		}
 
 		/// <summary>
@@ -111,7 +106,6 @@ namespace Common
 		/// </summary>
 		public int GetClearPercentage()
 		{
-			int n = 0;
 			// エリア数 * ステージ数 = 24 x 2 = 48
 
 			int m = GetMedalNums();
@@ -120,9 +114,7 @@ namespace Common
 
 			// Example: 10 clears and 6 medals give (16 * 100) / 48 = 33. Integer division rounds
 			// down, so 100 needs every clear and every medal.
-			n = ((m + c) * 100) / (maxNum * 2);
-			
-			return n;
+			return ((m + c) * 100) / (maxNum * 2);
 		}
 
 		/// <summary>
@@ -140,8 +132,7 @@ namespace Common
 		/// </summary>
 		int GetNo(int area, int stage)
 		{
-			int no = area * MyConsts.MAX_STAGE_NUM + stage;
-			return no;
+			return area * MyConsts.MAX_STAGE_NUM + stage;
 		}
 	}
 }

@@ -32,8 +32,7 @@ namespace Common {
 		public static GameObject GetGlobalGameObject()
 		{
 			// Returns null when no object with that name is in the scene.
-			var obj = GameObject.Find(MyConsts.GLOBAL_GAMEOBJECT_NAME);
-			return obj;
+			return GameObject.Find(MyConsts.GLOBAL_GAMEOBJECT_NAME);
 		}
 
 
@@ -149,8 +148,7 @@ namespace Common {
 		/// <returns> メダルの数int </returns>
 		public int GetMedalNum()
 		{
-			int num = _gameData.GetMedalNums();
-			return num;
+			return _gameData.GetMedalNums();
 		}
 
 		/// <summary>
@@ -158,8 +156,7 @@ namespace Common {
 		/// </summary>
 		public int GetClearPercentage()
 		{
-			int rate = _gameData.GetClearPercentage();
-			return rate;
+			return _gameData.GetClearPercentage();
 		}
 
 		/// <summary>

@@ -171,8 +171,7 @@ namespace Common {
 		/// </summary>
 		protected GameObject GetGlobalGameObject()
 		{
-			GameObject obj = GlobalManager.GetGlobalGameObject();
-			return obj;
+			return GlobalManager.GetGlobalGameObject();
 		}
 
 		protected override void Awake() 

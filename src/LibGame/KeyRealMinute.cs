@@ -10,8 +10,7 @@ namespace LibGame {
 		
 		public override bool IsOpen()
 		{
-			System.DateTime d = System.DateTime.Now;
-			int min = d.Minute;
+			int min = System.DateTime.Now.Minute;
 	
 			// Bounds are inclusive on the local clock's minute, 0 to 59. A range like 50 to 5
 			// never opens.

@@ -123,7 +123,7 @@ public class ManagerBase : MonoBehaviour {
 		sMe = this;
 		language = Application.systemLanguage;
 
-		_fader = gameObject.AddComponent<FadeControl>() as FadeControl;
+		_fader = gameObject.AddComponent<FadeControl>();
 		// Fades from opaque black to transparent over fadeSec seconds, so each scene opens with a
 		// fade-in.
 		_fader.fade(fadeSec, new Color(0.0f, 0.0f, 0.0f, 1.0f), new Color(0.0f, 0.0f, 0.0f, 0.0f));

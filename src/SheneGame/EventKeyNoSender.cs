@@ -9,8 +9,7 @@ namespace SheneGame{
 		public override void Do ()
 		{
 			base.Do ();
-			string text = GetKeysStr();
-			SendEventMessage(text);
+			SendEventMessage(GetKeysStr());
 		}
 		
 		string GetKeysStr(){

@@ -97,7 +97,7 @@ namespace SheneGame
 			// 生成
 			Item newItem = (Item)Instantiate(prefabItems[(int)item]);
 			// 親、場所調整
-			newItem.transform.parent = _liner._linerBase.gameObject.transform;
+			newItem.transform.parent = _liner._linerBase;
 			// The item is parented under the liner base, and its final position is then set by
 			// ItemView.
 			newItem.transform.localPosition = Vector3.zero;
@@ -164,10 +164,8 @@ namespace SheneGame
 		/// </summary>
 		public void UseItem()
 		{
-			// 格納
-			ItemTypes data = _selectedItem;
 			// 検索
-			int num = GetItemNo(data);
+			int num = GetItemNo(_selectedItem);
 			// 失敗
 			if(num == UNKNOWN_ITEM)return;
 			

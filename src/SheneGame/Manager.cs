@@ -80,7 +80,7 @@ namespace SheneGame
 		public void GetMedal()
 		{
 			_haveMedal = true;
-			_meadl.gameObject.SetActive(true);
+			_meadl.SetActive(true);
 		}
 		
 		/// <summary>
@@ -107,12 +107,8 @@ namespace SheneGame
 		/// </returns>
 		public bool IsInGame()
 		{
-			bool _isInGame = false;
 			// ゲームシーケンスなら
-			if(_seqMan.nowSeq is SeqMain)_isInGame = true;
-			
-			// ゲーム外
-			return _isInGame;
+			return _seqMan.nowSeq is SeqMain;
 		}
 		
 	#region event function

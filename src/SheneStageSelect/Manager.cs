@@ -31,8 +31,7 @@ namespace SheneStageSelect
 			Move(MyEnum.Shenes.Game);
 		}
 		public int GetClearStageNum(int area){
-			int ret = globalMan.GetClearStageNum(area);
-			return ret;
+			return globalMan.GetClearStageNum(area);
 		}
 
 		protected override void Awake ()
