@@ -1,4 +1,4 @@
-// Game scene tests (issue 5, items 10-19): the example's stage played by clicks, checked by what the player sees.
+// Game scene tests: the example's stage played by clicks, checked by what the player sees.
 using System.Linq;
 using Example;
 using Library;

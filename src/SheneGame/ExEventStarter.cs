@@ -16,7 +16,7 @@ namespace SheneGame{
 		/// </summary>
 		bool _switch = false;
 		/// <summary>
-		/// If __start type is  item, which is used to decide item.
+		/// With the Item start type, the item that must be selected to start the events.
 		/// </summary>
 		[SerializeField]ItemManager.ItemTypes _doItem=	ItemManager.ItemTypes.none;
 		/// <summary>
